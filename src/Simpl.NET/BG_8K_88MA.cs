@@ -167,14 +167,14 @@ namespace UserModule_BG_8K_88MA
             else 
                 {
                 __context__.SourceCodeLine = 218;
-                TARGET  .UpdateValue ( Functions.ItoA (  (int) ( IDX ) )  ) ; 
+                TARGET  .UpdateValue ( Functions.ItoA ( IDX )  ) ; 
                 }
             
             __context__.SourceCodeLine = 219;
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt (OUTPUT[ IDX ] .UshortValue < 1))  ) ) 
                 {
                 __context__.SourceCodeLine = 219;
-                SOURCE  .UpdateValue ( "0" + Functions.ItoA (  (int) ( OUTPUT[ IDX ] .UshortValue ) )  ) ; 
+                SOURCE  .UpdateValue ( "0" + Functions.ItoA ( OUTPUT[ IDX ] .UshortValue )  ) ; 
                 }
             
             else 
@@ -189,7 +189,7 @@ namespace UserModule_BG_8K_88MA
                 else 
                     {
                     __context__.SourceCodeLine = 221;
-                    SOURCE  .UpdateValue ( Functions.ItoA (  (int) ( OUTPUT[ IDX ] .UshortValue ) )  ) ; 
+                    SOURCE  .UpdateValue ( Functions.ItoA ( OUTPUT[ IDX ] .UshortValue )  ) ; 
                     }
                 
                 }
